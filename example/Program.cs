@@ -16,7 +16,7 @@ public static class Program
 {
     static readonly HashSet<GameObject> meetings = new HashSet<GameObject>();
     static readonly Dictionary<object, string> seen = new Dictionary<object, string>();
-    static int sceneSeen;
+    static bool sceneLoaded;
 
     public static void Main()
     {
@@ -36,9 +36,12 @@ public static class Program
         Engine.Reset();
         meetings.Clear();
         seen.Clear();
-        sceneSeen = -1;
         Scenes.RegisterPrefabs();
-        Engine.buildScene = Scenes.Build;
+        Engine.buildScene = index =>
+        {
+            Scenes.Build(index);
+            sceneLoaded = true;
+        };
         SceneManager.LoadScene(scene);
         Engine.Frame();
     }
@@ -121,14 +124,14 @@ public static class Program
         Engine.Frame();
     }
 
-    /// <summary>What changed on the screen: the scene, texts, objects shown or hidden, sounds, and the objects placed by Instantiate.</summary>
+    /// <summary>What changed on the screen: the scene, texts and toggles, objects shown or hidden, sounds, and the objects placed by Instantiate.</summary>
     public static string Report()
     {
         var output = new StringBuilder();
-        if (Engine.scene != sceneSeen)
+        if (sceneLoaded)
         {
-            sceneSeen = Engine.scene;
-            output.AppendLine("scene " + sceneSeen);
+            sceneLoaded = false;
+            output.AppendLine("scene " + Engine.scene);
         }
         var placed = new List<GameObject>();
         foreach (var o in Engine.objects)
@@ -143,11 +146,12 @@ public static class Program
                 output.AppendLine(state + ": " + o.name);
             }
             seen[o] = state;
-            var text = o.GetComponent<Text>();
-            if (text != null && seen.GetValueOrDefault(text, "") != text.text)
+            var toggle = o.GetComponent<Toggle>();
+            string shows = o.GetComponent<Text>()?.text ?? (toggle == null ? null : toggle.isOn ? "on" : "off");
+            if (shows != null && seen.GetValueOrDefault(o.transform, "") != shows)
             {
-                output.AppendLine(o.name + ": " + text.text.Replace("\n", " / "));
-                seen[text] = text.text;
+                output.AppendLine(o.name + ": " + shows.Replace("\n", " / "));
+                seen[o.transform] = shows;
             }
         }
         foreach (var row in placed.GroupBy(o => (o.name, o.transform.position.x)))

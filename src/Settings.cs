@@ -71,7 +71,7 @@ public class Settings : MonoBehaviour
         clap.PlayOneShot(clic);
         // Speed is negative because the player moves along negative x; a larger magnitude is the
         // harder setting.
-        player_behaviour.speed = -0.35f;
+        player_behaviour.speed = -0.25f;
     }
 
     public void hard_diff()

@@ -177,8 +177,7 @@ public class player_behaviour : MonoBehaviour
         bar2.SetActive(false);
 
 
-        // Reads the save file; deserialize opens it with FileMode.Open, so there must already be a
-        // file at this path.
+        // Reads the save file, or a new player's default data when there is none yet.
         string serial_json = deserialize();
 
         nouv = JsonUtility.FromJson<data_class>(serial_json); 
@@ -278,6 +277,8 @@ public class player_behaviour : MonoBehaviour
             
 /////   JUMP INTERACTION BEGINNING 
             
+            //pas de doigt sur l'écran, rien à tester
+            if(Input.touchCount>0){
             Vector2 t=Input.GetTouch(0).deltaPosition;
 
             // Right swipe needs more than 10 pixels of movement in one frame and a free lane to
@@ -296,6 +297,7 @@ public class player_behaviour : MonoBehaviour
 
             else if (Input.GetTouch(0).phase==TouchPhase.Ended){
                 a_bouger=false;
+            }
             }
             
             // Keyboard keys q and d do the same lane changes when testing in the editor, without
@@ -375,6 +377,7 @@ public class player_behaviour : MonoBehaviour
          
         /////   JUMP INTERACTION BEGINNING 
             
+            if(Input.touchCount>0){
             Vector2 t=Input.GetTouch(0).deltaPosition;
 
             if(Input.GetTouch(0).phase==TouchPhase.Moved && Input.GetTouch(0).deltaPosition.x>10 && etat<5&& a_bouger==false){
@@ -392,6 +395,7 @@ public class player_behaviour : MonoBehaviour
 
              else if (Input.GetTouch(0).phase==TouchPhase.Ended){
                 a_bouger=false;
+             }
              }
 
             if(Input.GetKeyDown("q")&& etat>1){
@@ -763,7 +767,10 @@ public class player_behaviour : MonoBehaviour
 
     public static string deserialize(){
 
-        // FileMode.Open throws if the file is not there.
+        // A new player has no save file yet: the default data stands in for it until the first save.
+        if(!File.Exists(Application.persistentDataPath+ "/DataFile.dat")){
+            return JsonUtility.ToJson(new data_class());
+        }
         FileStream fs=new FileStream(Application.persistentDataPath+ "/DataFile.dat", FileMode.Open);
         
         BinaryReader reader = new BinaryReader(fs, Encoding.UTF8);
