@@ -26,6 +26,9 @@ public class Settings : MonoBehaviour
     {
         //hide panel on start
         ecran.SetActive(false);
+        // The toggles start as the saved toggle flags.
+        valeur = player_behaviour.nouv.toggle_effect_on;
+        valeur_audio = player_behaviour.nouv.toggle_audio_on;
     }
 
     // Update is called once per frame
@@ -34,8 +37,8 @@ public class Settings : MonoBehaviour
         //effect on dep 
         if (valeur == false)
         {
-            // Writing isOn each frame means the toggles always show these statics, whatever the
-            // data file holds.
+            // Writing isOn each frame means the toggles always show these statics, which Start
+            // takes from the saved toggle flags.
             toggle_effect.isOn = false;
         }
 

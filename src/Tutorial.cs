@@ -218,8 +218,9 @@ public class Tutorial : MonoBehaviour
         yield return new WaitForSeconds(3);
         message.text = "only one arrow shows the true 'gate'";
         yield return new WaitForSeconds(3);
-        // Reset before part 4 so the memory run starts at the same spot as the first.
+        // Reset before part 4 so the memory run starts at the same spot, and lane, as the first.
         player.transform.position = new Vector3(500f, 0, 0);
+        etat = 3;
         part = 4;
     }
 

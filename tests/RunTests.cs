@@ -14,6 +14,8 @@ public class RunTests : GameTest
         Assert.True(Find("skin wings").activeSelf);
         Assert.False(Find("skin cubic").activeSelf);
         Assert.Equal(2, Find("player").transform.position.z, 3);
+        Assert.Equal(Find("player").transform.position.x + 12, Find("camera").transform.position.x);
+        Assert.NotEqual(0, Find("message").GetComponent<RectTransform>().sizeDelta.x);
 
         string output = Steer(3970);
         var rows = Engine.objects.Where(o => o.CompareTag("Cube")).GroupBy(o => o.transform.position.x).ToList();

@@ -8,6 +8,8 @@ public class SettingsTests : GameTest
     public void Settings_show_the_panel_set_the_speed_and_save_the_toggles()
     {
         Play(3, "frames 1");
+        Assert.True(Find("effect toggle").GetComponent<Toggle>().isOn);
+        Assert.False(Find("music toggle").GetComponent<Toggle>().isOn);
         Assert.False(Find("settings panel").activeSelf);
         Play("tap display_panel");
         Assert.True(Find("settings panel").activeSelf);

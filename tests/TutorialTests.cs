@@ -24,9 +24,12 @@ public class TutorialTests : GameTest
         Assert.Contains("Now remember where you went", output);
         Assert.Equal(Find("player").transform.position.x, Find("camera").transform.position.x);
 
-        Play("frames 560", "frames 170");
+        Play("frames 560", "swipe left", "swipe left", "frames 5");
+        Assert.Equal(-4, Find("player").transform.position.z, 3);
         Assert.Equal(CameraClearFlags.SolidColor, Find("camera").GetComponent<Camera>().clearFlags);
         Assert.True(Find("memory part").activeSelf);
+
+        Assert.Contains("sound death", Play("frames 165"));
         Assert.True(Find("player").transform.position.x > 460);
 
         output = Play(throughTheTrack.Split('|'));
