@@ -96,7 +96,12 @@ public static class Program
     /// <summary>A button's click calls its handler on the scene's scripts during a frame.</summary>
     static void Tap(StringBuilder output, string handler, params object[] args)
     {
-        if (!Engine.objects.ToList().Aggregate(false, (found, o) => Engine.Send(o, handler, args) | found))
+        bool found = false;
+        foreach (var o in Engine.objects.ToList())
+        {
+            found |= Engine.Send(o, handler, args);
+        }
+        if (!found)
         {
             output.AppendLine("no button calls " + handler + " here");
         }
