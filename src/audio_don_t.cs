@@ -13,12 +13,16 @@ public class audio_don_t : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // The static once stops a second copy from being kept when the menu loads again; if muted
-        // at start it is never kept.
+        // The static once keeps the first copy; the copy the menu builds when it loads again is
+        // destroyed, so one plays. If muted at start it is not kept yet.
         if(once == 0 && player_behaviour.nouv.audio_mute == false)
         {
             GameObject.DontDestroyOnLoad(don_t_destroy);
             once = 1;
+        }
+        else if(once == 1)
+        {
+            Destroy(don_t_destroy);
         }
     }
 

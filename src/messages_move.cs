@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Pulses the message size: 0.05 larger per frame for 50 frames, then smaller until reset.
+/// Pulses the message size: 0.05 larger per frame for 49 frames, then smaller for 49.
 /// </summary>
 public class messages_move : MonoBehaviour
 {
@@ -31,9 +31,8 @@ public class messages_move : MonoBehaviour
             messsages.sizeDelta = new Vector2(messsages.sizeDelta.x - 0.05f, messsages.sizeDelta.y - 0.05f);
         }
 
-        // Resetting at 99 gives 50 growing and 49 shrinking frames, so the size drifts up by 0.05
-        // each cycle.
-        if (compteur == 99)
+        // Resetting at 98 gives 49 growing and 49 shrinking frames, so the size comes back each cycle.
+        if (compteur == 98)
         {
             compteur = 0;
         }

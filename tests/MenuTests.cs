@@ -35,7 +35,7 @@ public class MenuTests : GameTest
     [Fact]
     public void Music_is_kept_across_scenes_once_and_silent_while_muted()
     {
-        Play(1, "frames 1", "tap go_to_shop", "tap go_to_menu", "tap go_to_shop");
+        Play(1, "frames 1", "tap go_to_shop", "tap go_to_menu", "frames 1");
         var music = Assert.Single(Engine.objects, o => o.name == "music").GetComponent<AudioSource>();
         Assert.Equal(1, music.volume);
 
