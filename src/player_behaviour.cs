@@ -279,7 +279,6 @@ public class player_behaviour : MonoBehaviour
             
             //pas de doigt sur l'écran, rien à tester
             if(Input.touchCount>0){
-            Vector2 t=Input.GetTouch(0).deltaPosition;
 
             // Right swipe needs more than 10 pixels of movement in one frame and a free lane to
             // the right.
@@ -378,7 +377,6 @@ public class player_behaviour : MonoBehaviour
         /////   JUMP INTERACTION BEGINNING 
             
             if(Input.touchCount>0){
-            Vector2 t=Input.GetTouch(0).deltaPosition;
 
             if(Input.GetTouch(0).phase==TouchPhase.Moved && Input.GetTouch(0).deltaPosition.x>10 && etat<5&& a_bouger==false){
                 etat=etat+1;
